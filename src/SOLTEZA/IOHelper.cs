@@ -113,7 +113,7 @@ namespace SOLTEZA
                 {
                     if (streamReader != null)
                     {
-                        ((IDisposable)streamReader).Dispose();
+                        streamReader.Dispose();
                     }
                 }
             }
@@ -146,7 +146,7 @@ namespace SOLTEZA
                 {
                     if (streamReader != null)
                     {
-                        ((IDisposable)streamReader).Dispose();
+                        streamReader.Dispose();
                     }
                 }
             }
@@ -184,7 +184,7 @@ namespace SOLTEZA
                 {
                     if (streamReader != null)
                     {
-                        ((IDisposable)streamReader).Dispose();
+                        streamReader.Dispose();
                     }
                 }
             }
