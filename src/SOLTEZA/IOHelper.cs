@@ -15,23 +15,19 @@ namespace SOLTEZA
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool Exists(string fileName)
         {
-            bool result;
             try
             {
                 if (!System.IO.File.Exists(fileName))
                 {
-                    result = false;
-                    return result;
+                    return false;
                 }
             }
             catch (Exception e)
             {
                 LogHelper.Instance.Error("文件操作错误", e);
-                result = false;
-                return result;
+                return false;
             }
-            result = true;
-            return result;
+            return true;
         }
         //文件夹是否存在
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -95,19 +91,16 @@ namespace SOLTEZA
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string Read(string fileName)
         {
-            string result;
             try
             {
                 if (!System.IO.File.Exists(fileName))
                 {
-                    result = null;
-                    return result;
+                    return null;
                 }
                 StreamReader streamReader = new StreamReader(fileName, Encoding.Default);
                 try
                 {
-                    result = streamReader.ReadToEnd();
-                    return result;
+                    return streamReader.ReadToEnd();
                 }
                 finally
                 {
@@ -121,26 +114,22 @@ namespace SOLTEZA
             {
                 LogHelper.Instance.Error("文件操作错误", e);
             }
-            result = null;
-            return result;
+            return null;
         }
         //读取文件的第一行
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string ReadLine(string fileName)
         {
-            string result;
             try
             {
                 if (!System.IO.File.Exists(fileName))
                 {
-                    result = null;
-                    return result;
+                    return null;
                 }
                 StreamReader streamReader = new StreamReader(fileName, Encoding.Default);
                 try
                 {
-                    result = streamReader.ReadLine();
-                    return result;
+                    return streamReader.ReadLine();
                 }
                 finally
                 {
@@ -154,8 +143,7 @@ namespace SOLTEZA
             {
                 LogHelper.Instance.Error("文件操作错误", e);
             }
-            result = null;
-            return result;
+            return null;
         }
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static List<string> ReadAllLine(string fileName)
