@@ -263,16 +263,12 @@ namespace SOLTEZA
                 }
                 DirectoryInfo[] directories = fromDir.GetDirectories();
                 FileInfo[] files = fromDir.GetFiles();
-                FileInfo[] array = files;
-                for (int i = 0; i < array.Length; i++)
+                foreach (FileInfo fileInfo in files)
                 {
-                    FileInfo fileInfo = array[i];
                     System.IO.File.Copy(fileInfo.FullName, Path.Combine(toDir, fileInfo.Name), true);
                 }
-                DirectoryInfo[] array2 = directories;
-                for (int i = 0; i < array2.Length; i++)
+                foreach (DirectoryInfo fromDir2 in directories)
                 {
-                    DirectoryInfo fromDir2 = array2[i];
                     string toDir2 = System.IO.Path.Combine(toDir, fromDir2.Name);
                     IOHelper.CopyDir(fromDir2, toDir2);
                 }
@@ -301,16 +297,12 @@ namespace SOLTEZA
                 DirectoryInfo directoryInfo = new DirectoryInfo(fromDir);
                 DirectoryInfo[] directories = directoryInfo.GetDirectories();
                 FileInfo[] files = directoryInfo.GetFiles();
-                FileInfo[] array = files;
-                for (int i = 0; i < array.Length; i++)
+                foreach (FileInfo fileInfo in files)
                 {
-                    FileInfo fileInfo = array[i];
                     System.IO.File.Copy(fileInfo.FullName, Path.Combine(toDir, fileInfo.Name), true);
                 }
-                DirectoryInfo[] array2 = directories;
-                for (int i = 0; i < array2.Length; i++)
+                foreach (DirectoryInfo fromDir2 in directories)
                 {
-                    DirectoryInfo fromDir2 = array2[i];
                     string toDir2 = System.IO.Path.Combine(toDir, fromDir2.Name);
                     IOHelper.CopyDir(fromDir2, toDir2);
                 }
@@ -349,17 +341,13 @@ namespace SOLTEZA
             {
                 DirectoryInfo[] directories = dir.GetDirectories();
                 FileInfo[] files = dir.GetFiles();
-                FileInfo[] array = files;
-                for (int i = 0; i < array.Length; i++)
+                foreach (FileInfo fileInfo in files)
                 {
-                    FileInfo fileInfo = array[i];
                     fileInfo.Attributes = FileAttributes.Normal;
                     fileInfo.Delete();
                 }
-                DirectoryInfo[] array2 = directories;
-                for (int i = 0; i < array2.Length; i++)
+                foreach (DirectoryInfo dir2 in directories)
                 {
-                    DirectoryInfo dir2 = array2[i];
                     IOHelper.DeleteDir(dir2);
                 }
                 dir.Attributes = FileAttributes.Normal;
@@ -402,19 +390,15 @@ namespace SOLTEZA
         {
             DirectoryInfo[] directories = dir.GetDirectories();
             FileInfo[] files = dir.GetFiles();
-            FileInfo[] array = files;
-            for (int i = 0; i < array.Length; i++)
+            foreach (FileInfo fileInfo in files)
             {
-                FileInfo fileInfo = array[i];
                 if (fileInfo.Name == fileName)
                 {
                     return true;
                 }
             }
-            DirectoryInfo[] array2 = directories;
-            for (int i = 0; i < array2.Length; i++)
+            foreach (DirectoryInfo dir2 in directories)
             {
-                DirectoryInfo dir2 = array2[i];
                 if (IOHelper.FindFile(dir2, fileName))
                 {
                     return true;
